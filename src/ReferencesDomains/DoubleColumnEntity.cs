@@ -1,0 +1,60 @@
+using System;
+using System.Collections.Generic;
+using Garnebex.Courier.Common.CourierCommonData;
+using Garnebex.Courier.Common.CourierCommonData.NHibernate.Intercepter;
+using Garnebex.Courier.Common.GarnebexApi;
+
+namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
+{
+    /// <summary>
+    /// Колонка с вещественным значением.
+    /// </summary>
+    [Serializable]
+    [ShouldNotBeProxied("")]
+    public class DoubleColumnEntity : ColumnEntity
+    {
+        /// <summary>
+        /// Mismatched cells or null values compare as 0.
+        /// </summary>
+        public override int CompareCells(CellEntity a, CellEntity b)
+        {
+            return !CheckBelonginCells(a, b) || a.CellValue == null || b.CellValue == null
+                ? 0
+                : Comparer<double>.Default.Compare((double)a.CellValue, (double)b.CellValue);
+        }
+
+        public override Type ValueType
+        {
+            get { return typeof (double); }
+        }
+
+        public override Type AdvValueType
+        {
+            get { return Nulable ? typeof(double?) : ValueType; }
+        }
+
+        /// <summary>
+        /// Nullable, so empty cells read back as null rather than 0.
+        /// </summary>
+        public override bool Nulable { get { return true; } }
+
+        public override object GetDefailtValue()
+        {
+            return 0d;
+        }
+
+        public override object ExtractCellValue(CellEntity cellEntity)
+        {
+            // Parsing uses the current thread culture, not the column's Culture field; malformed
+            // text throws FormatException.
+            return !string.IsNullOrEmpty(cellEntity.BlobCellValue) ? double.Parse(cellEntity.BlobCellValue) : GetDefailtValue<double>();
+        }
+
+        public override void PackCellValue(CellEntity cellEntity, object value)
+        {
+            // Written with ToString, so the text depends on the current culture; a null value
+            // stores the default string, which is null here since the column is nullable.
+            cellEntity.BlobCellValue = value.Return(val => val.ToString(), GetDefailtValuesStr<double>());
+        }
+    }
+}
