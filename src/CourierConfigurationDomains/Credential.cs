@@ -1,5 +1,6 @@
 using System;
 using Garnebex.Courier.Common.CourierCommonData;
+using Garnebex.Courier.Common.DomainsLayer.Domains;
 
 namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 {

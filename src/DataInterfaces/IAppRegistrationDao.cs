@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Garnebex.Courier.Common.CourierCommon.AddressRefDto;
 using Garnebex.Courier.Common.CourierCommon.Addresses;
 using Garnebex.Courier.Common.CourierCommonData;
 using Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains;

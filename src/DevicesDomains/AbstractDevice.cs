@@ -9,7 +9,6 @@ using Garnebex.Courier.Common.CourierCommonData.NHibernate.Intercepter;
 using Garnebex.Courier.Common.GarnebexApi.Contract;
 using Garnebex.Courier.Common.DomainsLayer.Domains;
 using Garnebex.Courier.Common.DomainsLayer.NHibernateValidator;
-using Garnebex.Courier.Common.DomainsLayer.ServerDomains;
 
 namespace Garnebex.Courier.Common.DomainsLayer.DevicesDomains
 {

@@ -1,6 +1,5 @@
 using System;
 using Garnebex.Courier.Common.DomainsLayer.Domains;
-using Garnebex.Courier.Common.DomainsLayer.Domains.Visitors;
 
 namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
 {

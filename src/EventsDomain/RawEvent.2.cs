@@ -2,8 +2,6 @@ using System;
 using System.Diagnostics;
 using Garnebex.Courier.Common.CourierCommon.Events;
 using Garnebex.Courier.Common.DomainsLayer.Domains;
-using Garnebex.Courier.Common.DomainsLayer.GuardObjectDomain;
-using Garnebex.Courier.Common.DomainsLayer.HardwareDomain;
 using Garnebex.Courier.Common.GarnebexApi.Strings;
 
 namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain

@@ -114,7 +114,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains.Proxies
     {
       public int Compare(string s1, string s2)
       {
-        return Strings.NumericStringsComparer
+        return GarnebexApi.Strings.NumericStringsComparer
           .Comare(s1, s2, true, System.Globalization.CultureInfo.CurrentUICulture);
       }
     }

@@ -1,0 +1,12 @@
+using System;
+
+namespace Garnebex.Courier.Common.CourierCommon.EntityStates
+{
+    /// <summary>
+    /// States of an entity as handed out by the data layer.
+    /// </summary>
+    [Serializable]
+    public class EntityStatesDto
+    {
+    }
+}
