@@ -1,4 +1,6 @@
+using System.Globalization;
 using System.Text;
+using System.Text.RegularExpressions;
 
 namespace Garnebex.Courier.Common.GarnebexApi.XML
 {
@@ -9,7 +11,8 @@ namespace Garnebex.Courier.Common.GarnebexApi.XML
     {
         /// <summary>
         /// Removes the characters that XML 1.0 does not allow: control characters other than tab, CR and LF,
-        /// lone surrogates, U+FFFE and U+FFFF. A string without them is returned as is.
+        /// lone surrogates, U+FFFE and U+FFFF, and the character references to them (an XmlWriter with
+        /// CheckCharacters off writes them so). A string without them is returned as is.
         /// </summary>
         public static string CleanInvalidXmlChars(this string s)
         {
@@ -47,7 +50,22 @@ namespace Garnebex.Courier.Common.GarnebexApi.XML
                 }
                 i += length - 1;
             }
-            return result == null ? s : result.ToString();
+            string cleaned = result == null ? s : result.ToString();
+            return cleaned.IndexOf("&#", System.StringComparison.Ordinal) < 0 ? cleaned : CharReference.Replace(cleaned, DropForbidden);
+        }
+
+        private static readonly Regex CharReference = new Regex("&#(x[0-9A-Fa-f]+|[0-9]+);");
+
+        private static string DropForbidden(Match reference)
+        {
+            string digits = reference.Groups[1].Value;
+            int code;
+            bool parsed = digits[0] == 'x'
+                ? int.TryParse(digits.Substring(1), NumberStyles.AllowHexSpecifier, CultureInfo.InvariantCulture, out code)
+                : int.TryParse(digits, NumberStyles.None, CultureInfo.InvariantCulture, out code);
+            bool allowed = parsed && (code == 0x9 || code == 0xA || code == 0xD || (code >= 0x20 && code <= 0xD7FF)
+                || (code >= 0xE000 && code <= 0xFFFD) || (code >= 0x10000 && code <= 0x10FFFF));
+            return allowed ? reference.Value : string.Empty;
         }
     }
 }

@@ -49,6 +49,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
             // Every failure leaves this method as XmlException or XmlSchemaException: the two
             // known kinds are logged at Debug and rethrown as they are, anything else is logged at
             // Error and wrapped in XmlException.
+            eventCardDto = eventCardDto ?? new EventCardDto();
             try
             {
                 // Both schema versions go into one set so that a card in either namespace
@@ -256,8 +257,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
             }
             catch (Exception exception)
             {
-                // Anything other than the two XML exceptions, for example a null eventCardDto on
-                // the first assignment, ends up here and is rethrown as XmlException.
+                // Anything other than the two XML exceptions ends up here and is rethrown as
+                // XmlException.
                 log.Error(
                     "Необработанное исключение при обработке XML в EventCardReader.ReadXmlDocument()",
                     exception);
