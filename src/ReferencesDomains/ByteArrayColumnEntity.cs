@@ -94,8 +94,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         /// <param name="value">Значение.</param>
         public override void PackCellValue(CellEntity cellEntity, Object value)
         {
-            // The value is stored through its ToString(). A null value stores null.
-            cellEntity.BlobCellValue = value.Return(val => val.ToString(), null);
+            // The bytes are stored as UTF-16 text, the reverse of ExtractCellValue. A null value stores null.
+            cellEntity.BlobCellValue = value.Return(val => Encoding.Unicode.GetString((byte[])val), null);
         }
 
         /// <summary>

@@ -28,7 +28,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             {
                 // The cast requires CellValue to be a boxed Color. Any other type throws
                 // InvalidCastException.
-                return Comparer<Color>.Default.Compare((Color)a.CellValue, (Color)b.CellValue);
+                return ((Color)a.CellValue).ToArgb().CompareTo(((Color)b.CellValue).ToArgb());
             }
 
             return 0;

@@ -189,8 +189,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         {
             string newCache;
             // CompareStrCache(out) turns an empty result into null, and the setter turns null into
-            // an empty string; so for an empty row, if the cache is already empty this still
-            // reports a mismatch and returns true on every call.
+            // an empty string; the comparison counts null as empty, so an empty row updates once.
             if (!CompareStrCache(out newCache))
             {
                 StrSubmissionCache = newCache;
@@ -239,7 +238,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             newCache = InternalToString(out hasNodata, out formatExeption);
             // если строка пустая - кэш нужно  выставить в null.
             if (hasNodata) newCache = null;
-            return String.Equals(newCache, StrSubmissionCache);
+            return String.Equals(newCache ?? string.Empty, StrSubmissionCache);
         }
 
         /// <summary>
