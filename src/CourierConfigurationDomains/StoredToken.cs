@@ -184,7 +184,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 			if (string.IsNullOrEmpty(token.Login))
 				throw new ArgumentException("token.Login is null", "token");
 			if (string.IsNullOrEmpty(token.Password))
-				throw new ArgumentException("token.Password is null", "token");
+				throw new TokenPasswordException("token.Password is null");
 
 			login = token.Login;
 			this.isBuiltIn = isBuiltIn;
