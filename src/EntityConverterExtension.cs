@@ -34,7 +34,7 @@ namespace Garnebex.Courier.Common.DomainsLayer
             if (f is AppRegistration)
             {
                 var i = (AppRegistration) entity.ExtractProxyExplicit();
-                return i.ApplicationType.Caption + " (" + i.HostAddress + ")";
+                return i.ToString();
             }
 
             if (f is Human)

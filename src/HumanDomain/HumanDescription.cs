@@ -128,6 +128,17 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
       set { SetCellValueByColumn(commentCol, value); }
     }
 
+    /// <summary>
+    /// Допуск посетителя.
+    /// </summary>
+    /// <param name="visitor">Посетитель.</param>
+    public override void AcceptVisitor(IVisitor visitor)
+    {
+      // This rejects a null visitor, then dispatches to Visit(HumanDescription).
+      if (visitor == null) throw new ArgumentNullException("visitor");
+      visitor.Visit(this);
+    }
+
     public override void OnPreSaveOrUpdateDependences(NHibernate.ISession session, CourierCommonData.NHibernate.Event.CustomSaveOrAndUpdateEventListenerType listenerType)
     {
       base.OnPreSaveOrUpdateDependences(session, listenerType);

@@ -79,5 +79,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                 return datetime == default(DateTime) ? null : ((DateTime) val).ToString("dd.MM.yyyy");
             }, null);
         }
+
+        /// <summary>
+        /// Допуск посетителя.
+        /// </summary>
+        /// <param name="visitor">Посетитель.</param>
+        public override void AcceptVisitor(IVisitor visitor)
+        {
+            // This rejects a null visitor, then dispatches to Visit(DateTimeColumnEntity).
+            if (visitor == null) throw new ArgumentNullException("visitor");
+            visitor.Visit(this);
+        }
     }
 }

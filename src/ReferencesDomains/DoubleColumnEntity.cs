@@ -56,5 +56,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             // stores the default string, which is null here since the column is nullable.
             cellEntity.BlobCellValue = value.Return(val => val.ToString(), GetDefailtValuesStr<double>());
         }
+
+        /// <summary>
+        /// Допуск посетителя.
+        /// </summary>
+        /// <param name="visitor">Посетитель.</param>
+        public override void AcceptVisitor(IVisitor visitor)
+        {
+            // This rejects a null visitor, then dispatches to Visit(DoubleColumnEntity).
+            if (visitor == null) throw new ArgumentNullException("visitor");
+            visitor.Visit(this);
+        }
     }
 }

@@ -58,5 +58,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             // nullable.
             cellEntity.BlobCellValue = value.Return(val => val.ToString(), GetDefailtValuesStr<int>()); 
         }
+
+        /// <summary>
+        /// Допуск посетителя.
+        /// </summary>
+        /// <param name="visitor">Посетитель.</param>
+        public override void AcceptVisitor(IVisitor visitor)
+        {
+            // This rejects a null visitor, then dispatches to Visit(IntColumnEntity).
+            if (visitor == null) throw new ArgumentNullException("visitor");
+            visitor.Visit(this);
+        }
     }
 }

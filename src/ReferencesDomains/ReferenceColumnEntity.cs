@@ -115,5 +115,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         {
 
         }
+
+        /// <summary>
+        /// Допуск посетителя.
+        /// </summary>
+        /// <param name="visitor">Посетитель.</param>
+        public override void AcceptVisitor(IVisitor visitor)
+        {
+            // This rejects a null visitor, then dispatches to Visit(ReferenceColumnEntity).
+            if (visitor == null) throw new ArgumentNullException("visitor");
+            visitor.Visit(this);
+        }
     }
 }

@@ -55,5 +55,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             // stores null.
             cellEntity.BlobCellValue = value.Return(val => ((string) value).Trim(), GetDefailtValuesStr<string>());
         }
+
+        /// <summary>
+        /// Допуск посетителя.
+        /// </summary>
+        /// <param name="visitor">Посетитель.</param>
+        public override void AcceptVisitor(IVisitor visitor)
+        {
+            // This rejects a null visitor, then dispatches to Visit(StringColumnEntity).
+            if (visitor == null) throw new ArgumentNullException("visitor");
+            visitor.Visit(this);
+        }
     }
 }
