@@ -73,9 +73,8 @@ namespace Garnebex.Courier.Common.DomainsLayer
         /// <param name="imageSize">Размер выходного изображения.</param>
         internal Bitmap GetImage(ImageSize imageSize)
         {
-            // The image is looked up by the type name in the culture of StringResource, not a
-            // separate image culture.
-            Bitmap img = (Bitmap)ImageResource.ResourceManager.GetObject(domainType.Name, StringResource.Culture);
+            // The image is looked up by the type name in the culture of ImageResource.
+            Bitmap img = (Bitmap)ImageResource.ResourceManager.GetObject(domainType.Name, ImageResource.Culture);
             if (img == null)
             {
                 return null;
@@ -156,9 +155,9 @@ namespace Garnebex.Courier.Common.DomainsLayer
         {
             // Key example: for a type named Door the resource key is "XMLPictForDoor".
             string resourceName = ("XMLPictFor" + domainType.Name);
-            // Uses the resource manager's current UI culture, unlike GetImage; a missing entry
-            // becomes an empty string.
-            return ImageResource.ResourceManager.GetString(resourceName) ?? string.Empty;
+            // Uses the culture of ImageResource, as GetImage does; a missing entry becomes an
+            // empty string.
+            return ImageResource.ResourceManager.GetString(resourceName, ImageResource.Culture) ?? string.Empty;
         }
 
         /// <summary>
