@@ -65,8 +65,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
     public virtual Sex Sex
     {
       // Sex is stored as an int cell and cast back, so values outside the enum come back as
-      // unnamed numbers.
-      get { return (Sex)GetCellValueByColumn<int>(sexCol); }
+      // unnamed numbers; a missing or empty cell reads as defaultSex.
+      get { return (Sex)(GetCellValueByColumn<int?>(sexCol) ?? (int)defaultSex); }
       set { SetCellValueByColumn(sexCol, (int)value); }
     }
 
@@ -83,12 +83,12 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
     }
 
     /// <summary>
-    /// DateTime getters return whatever GetCellValueByColumn gives for a missing cell; the type is
-    /// not nullable.
+    /// DateTime getters read a missing or empty cell (default(DateTime), which is stored as empty)
+    /// as the declared default date; the type is not nullable.
     /// </summary>
     public virtual DateTime PassportDate
     {
-      get { return GetCellValueByColumn<DateTime>(passportDateCol); }
+      get { var date = GetCellValueByColumn<DateTime>(passportDateCol); return date == default(DateTime) ? defaultPassportDate : date; }
       set { SetCellValueByColumn(passportDateCol, value); }
     }
 
@@ -112,7 +112,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
 
     public virtual DateTime BirthDate
     {
-      get { return GetCellValueByColumn<DateTime>(birthDateCol); }
+      get { var date = GetCellValueByColumn<DateTime>(birthDateCol); return date == default(DateTime) ? defaultBirthDate : date; }
       set { SetCellValueByColumn(birthDateCol, value); }
     }
 

@@ -98,8 +98,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains.Proxies
         .ForEach(rowsCache.Add);
 
       // A null row is added to every list, ordered under the empty string, so a selector can offer
-      // "no value". Union also drops duplicate rows.
-      rowsCache.Keys.ForEach(k =>
+      // "no value". Union also drops duplicate rows. The keys are copied first, since the loop
+      // writes the dictionary.
+      rowsCache.Keys.ToArray().ForEach(k =>
         rowsCache[k] = rowsCache[k]
           .Union(new[] { (RowEntity)null })
           .OrderBy(row => row.Return(r => r.StrSubmissionCache, string.Empty), new StringsComparer())
