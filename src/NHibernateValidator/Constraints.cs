@@ -39,8 +39,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.NHibernateValidator
     public CustomLengthAttribute(int max)
     {
       Max = max;
-      // The max length is formatted into the message once, at construction.
-      Message = string.Format(ValidationResource.LengthMax, max);
+      // The max length replaces {%1} in the message once, at construction; {%0} stays for the validator.
+      Message = ValidationResource.LengthMax.Replace("{%1}", max.ToString(System.Globalization.CultureInfo.InvariantCulture));
     }
   }
 

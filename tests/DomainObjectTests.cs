@@ -1,0 +1,54 @@
+using System.Collections.Generic;
+using System.Runtime.CompilerServices;
+using Garnebex.Courier.Common.CourierCommonData;
+using Garnebex.Courier.Common.DomainsLayer.EventsDomain;
+using Garnebex.Courier.Common.DomainsLayer.ReferencesDomains;
+using Xunit;
+
+namespace Garnebex.Courier.Common.DomainsLayer.Tests
+{
+    public class DomainObjectTests
+    {
+        // The data layer gives an object its ID when it saves or loads it; no public setter exists here.
+        internal static T Persistent<T>(T obj, long id) where T : DomainObject
+        {
+            typeof(DomainObject).GetProperty("ID").GetSetMethod(true).Invoke(obj, new object[] { id });
+            return obj;
+        }
+
+        [Theory]
+        [InlineData(0, 0, false)]
+        [InlineData(7, 7, true)]
+        [InlineData(7, 8, false)]
+        [InlineData(7, 0, false)]
+        public void EventsAreEqualByIdOnlyOnceSaved(long firstId, long secondId, bool equal)
+        {
+            var first = new RawEvent { Ident = firstId };
+
+            Assert.Equal(equal, first.Equals(new RawEvent { Ident = secondId }));
+            Assert.True(first.Equals(first));
+        }
+
+        [Fact]
+        public void SavedObjectsOfAnotherClassAreNotEqual()
+        {
+            Assert.False(new RawEvent { Ident = 7 }.Equals(new RawEventIdentity { Ident = 7 }));
+        }
+
+        [Fact]
+        public void HashFollowsTheIdOnceSavedAndTheReferenceBefore()
+        {
+            var loaded = Persistent(new RowEntity(), 7);
+            var loadedAgain = Persistent(new RowEntity(), 7);
+            var created = new RowEntity();
+            var createdHash = created.GetHashCode();
+
+            Assert.Single(new HashSet<RowEntity> { loaded, loadedAgain });
+            Assert.NotEqual(loaded.GetHashCode(), Persistent(new RowEntity(), 8).GetHashCode());
+            Assert.Equal(RuntimeHelpers.GetHashCode(created), createdHash);
+            // Once saved, the object keeps the hash it had, so a set holding it still finds it.
+            Assert.Equal(createdHash, Persistent(created, 7).GetHashCode());
+            Assert.True(created.Equals(loaded));
+        }
+    }
+}
