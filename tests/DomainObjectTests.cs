@@ -9,13 +9,6 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
 {
     public class DomainObjectTests
     {
-        // The data layer gives an object its ID when it saves or loads it; no public setter exists here.
-        internal static T Persistent<T>(T obj, long id) where T : DomainObject
-        {
-            typeof(DomainObject).GetProperty("ID").GetSetMethod(true).Invoke(obj, new object[] { id });
-            return obj;
-        }
-
         [Theory]
         [InlineData(0, 0, false)]
         [InlineData(7, 7, true)]
@@ -38,16 +31,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         [Fact]
         public void HashFollowsTheIdOnceSavedAndTheReferenceBefore()
         {
-            var loaded = Persistent(new RowEntity(), 7);
-            var loadedAgain = Persistent(new RowEntity(), 7);
+            var loaded = LoadedByDataLayer.WithId(new RowEntity(), 7);
+            var loadedAgain = LoadedByDataLayer.WithId(new RowEntity(), 7);
             var created = new RowEntity();
             var createdHash = created.GetHashCode();
 
             Assert.Single(new HashSet<RowEntity> { loaded, loadedAgain });
-            Assert.NotEqual(loaded.GetHashCode(), Persistent(new RowEntity(), 8).GetHashCode());
+            Assert.NotEqual(loaded.GetHashCode(), LoadedByDataLayer.WithId(new RowEntity(), 8).GetHashCode());
             Assert.Equal(RuntimeHelpers.GetHashCode(created), createdHash);
             // Once saved, the object keeps the hash it had, so a set holding it still finds it.
-            Assert.Equal(createdHash, Persistent(created, 7).GetHashCode());
+            Assert.Equal(createdHash, LoadedByDataLayer.WithId(created, 7).GetHashCode());
             Assert.True(created.Equals(loaded));
         }
     }

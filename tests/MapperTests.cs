@@ -11,8 +11,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
     {
         private static AbstractDevice Device()
         {
-            var type = DomainObjectTests.Persistent(new DevicesTypes { Name = "Пульт" }, 3);
-            return DomainObjectTests.Persistent(new AbstractDevice { Name = "Пульт 1", StrIdent = "P-1", DevType = type }, 5);
+            var type = LoadedByDataLayer.WithId(new DevicesTypes { Name = "Пульт" }, 3);
+            return LoadedByDataLayer.WithId(new AbstractDevice { Name = "Пульт 1", StrIdent = "P-1", DevType = type }, 5);
         }
 
         [Fact]

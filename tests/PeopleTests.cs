@@ -1,7 +1,6 @@
 using System;
 using System.ComponentModel;
 using System.Linq;
-using System.Reflection;
 using Garnebex.Courier.Common.CourierCommonData.NHibernate.Event;
 using Garnebex.Courier.Common.DomainsLayer.HumanDomain;
 using Garnebex.Courier.Common.DomainsLayer.ReferencesDomains;
@@ -19,17 +18,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             "PassportAddress", "Address", "Phone", "Comment"
         };
 
-        /// <summary>
-        /// Gives a column its stored name, as the data layer does when it loads a column.
-        /// </summary>
-        internal static void Name(ColumnEntity column, string name)
-        {
-            typeof(ColumnEntity).GetField("columnName", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(column, name);
-        }
-
         private static void AddColumn(ReferenceEntity book, ColumnEntity column, string name)
         {
-            Name(column, name);
+            LoadedByDataLayer.Named(column, name);
             column.ColumnTitle = name;
             book.AddColumn(column);
         }

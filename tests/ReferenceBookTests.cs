@@ -21,15 +21,6 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             }
         }
 
-        /// <summary>
-        /// Gives an object the identifier that the data layer assigns on save.
-        /// </summary>
-        internal static T Saved<T>(T obj, long id) where T : DomainObject
-        {
-            typeof(DomainObject).GetProperty("ID").SetValue(obj, id);
-            return obj;
-        }
-
         [Theory]
         [InlineData(ReferenceTypes.Registration, 7, true, "Учетный")]
         [InlineData(ReferenceTypes.Selection, 7, true, "Выборный")]
@@ -48,9 +39,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         public void BookHoldsColumnsAndRowsFillTheirCells()
         {
             var book = new EditedBook { ReferenceName = "Staff" };
-            var name = Saved(new StringColumnEntity { ColumnNumber = 1, ColumnTitle = "Name" }, 11);
-            var age = Saved(new IntColumnEntity { ColumnNumber = 2, ColumnTitle = "Age" }, 12);
-            var hired = Saved(new DateTimeColumnEntity { ColumnNumber = 3, ColumnTitle = "Hired" }, 13);
+            var name = LoadedByDataLayer.WithId(new StringColumnEntity { ColumnNumber = 1, ColumnTitle = "Name" }, 11);
+            var age = LoadedByDataLayer.WithId(new IntColumnEntity { ColumnNumber = 2, ColumnTitle = "Age" }, 12);
+            var hired = LoadedByDataLayer.WithId(new DateTimeColumnEntity { ColumnNumber = 3, ColumnTitle = "Hired" }, 13);
             book.AddColumn(hired).AddColumn(name).AddColumn(age);
 
             Assert.Equal(new ColumnEntity[] { name, age, hired }, book.Columns.ToArray());
@@ -194,9 +185,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         [Fact]
         public void DtosCopyBooksColumnsAndRows()
         {
-            var target = Saved(new ReferenceEntity { ReferenceName = "Cities" }, 5);
+            var target = LoadedByDataLayer.WithId(new ReferenceEntity { ReferenceName = "Cities" }, 5);
             var dto = new ReferenceEntityDto(ReferenceTypes.RefOfValues) { Name = "Staff", FormatString = "{1}" };
-            var book = Saved(new ReferenceEntity(), 3);
+            var book = LoadedByDataLayer.WithId(new ReferenceEntity(), 3);
             dto.FillReferenceProperties(book);
             var copy = new ReferenceEntityDto(book);
 
@@ -215,7 +206,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             new ColumnEntityDto().FillColumnProperties(plain, new ReferenceEntity[0]);
             Assert.Equal(new object[] { "Новое поле", null }, new object[] { plain.ColumnTitle, plain.ReferencedReferenceEntity });
 
-            var row = Saved(new RowEntity { OwnReference = book, StrSubmissionCache = "Ivanov" }, 9);
+            var row = LoadedByDataLayer.WithId(new RowEntity { OwnReference = book, StrSubmissionCache = "Ivanov" }, 9);
             var rowDto = new RowEntityDto(row);
             Assert.Equal(new object[] { 3L, 9L, ReferenceTypes.RefOfValues, book.GUID, "Staff", "Ivanov" },
                          new object[] { rowDto.RefId, rowDto.RowId, rowDto.RefType, rowDto.RefGuid, rowDto.RefName, rowDto.RowStr });

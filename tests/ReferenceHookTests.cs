@@ -27,7 +27,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         private static RowEntity Row(ReferenceTypes type)
         {
             var book = new ReferenceEntity { ReferenceType = type };
-            var row = ReferenceBookTests.Saved(new RowEntity { OwnReference = book }, 7);
+            var row = LoadedByDataLayer.WithId(new RowEntity { OwnReference = book }, 7);
             foreach (var number in new[] { 1, 2 })
             {
                 var column = new StringColumnEntity { ColumnNumber = number };

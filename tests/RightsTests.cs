@@ -1,6 +1,5 @@
 using System;
 using System.Linq;
-using System.Reflection;
 using System.Security.Cryptography;
 using Garnebex.Courier.Common.CourierCommon.Addresses;
 using Garnebex.Courier.Common.CourierCommon.CourierConfigurationMgmt;
@@ -61,12 +60,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         private static Human CreateHuman(string lastName, string firstName, string middleName)
         {
             var book = new ReferenceEntity { ReferenceName = "Humans" };
-            var nameField = typeof(ColumnEntity).GetField("columnName", BindingFlags.Instance | BindingFlags.NonPublic);
             foreach (var name in new[] { "LastName", "FirstName", "MiddleName" })
             {
-                var column = new StringColumnEntity();
-                nameField.SetValue(column, name);
-                book.AddColumn(column);
+                book.AddColumn(LoadedByDataLayer.Named(new StringColumnEntity(), name));
             }
             var description = new HumanDescription { OwnReference = book };
             description.LastName = lastName;

@@ -47,7 +47,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             var link = Column<ReferenceColumnEntity>(book, "Link", 4);
             link.ReferencedReferenceEntity = target;
             var sex = Column<IntColumnEntity>(book, "Sex", 5);
-            PeopleTests.Name(sex, "Sex");
+            LoadedByDataLayer.Named(sex, "Sex");
             var row = new RowEntity { OwnReference = book };
             row.SetCellValueByColumn(name, "old");
 
