@@ -32,10 +32,12 @@ namespace Garnebex.Courier.Common.GarnebexApi
                 if (!OptionalPart.IsMatch(segment))
                     return Format(provider, segment, args);
                 var part = segment.Substring(1, segment.Length - 2);
+                // Formatted first, so a part that names a column outside 1..args.Length throws as elsewhere.
+                var text = Format(provider, part, args);
                 var columns = ColumnItem.Matches(part).Cast<Match>().Select(item => int.Parse(item.Groups[1].Value)).ToArray();
                 bool empty = columns.Length > 0 && columns.All(column =>
                     string.IsNullOrWhiteSpace(Convert.ToString(args.ElementAtOrDefault(column - 1), provider)));
-                return empty ? string.Empty : Format(provider, part, args);
+                return empty ? string.Empty : text;
             }));
         }
 

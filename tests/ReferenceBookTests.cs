@@ -167,6 +167,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         [InlineData(null, null, null, true, false)]
         [InlineData("{1", "a|b", "FormatError", true, true)]
         [InlineData("{3}", "a|b", "FormatError", true, true)]
+        [InlineData("[{1}][ {5}]", "x|y", "FormatError", true, true)]
         public void CacheStringFollowsTheFormat(string format, string values, string expected, bool noData, bool error)
         {
             // The cells come in reverse; their Order (the column number) decides.
