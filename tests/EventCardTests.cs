@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Xml.Linq;
 using System.Xml.Schema;
 using Garnebex.Courier.Common.CourierCommon.Events;
 using Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards;
@@ -51,12 +52,14 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             };
         }
 
-        [Fact]
-        public void CardWrittenIsReadBackWithTheSameValues()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public void CardWrittenIsReadBackWithTheSameValues(bool compact)
         {
             EventCardDto written = FullCard();
 
-            string xml = written.GetXml();
+            string xml = compact ? XDocument.Parse(written.GetXml()).ToString(SaveOptions.DisableFormatting) : written.GetXml();
             EventCardDto read = new EventCardDto().Load(xml);
 
             Assert.Contains("xmlns=\"" + Ns2 + "\"", xml);

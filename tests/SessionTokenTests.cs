@@ -1,5 +1,6 @@
 using System;
 using System.Xml;
+using System.Xml.Linq;
 using System.Xml.Schema;
 using Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains.SessionTokens;
 using Xunit;
@@ -11,15 +12,16 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         private const string Header = "<Parameters xmlns=\"urn:courier-session-parameters-1.0\"><CommonParameters/>";
 
         [Theory]
-        [InlineData(true, false)]
-        [InlineData(false, true)]
-        public void WebUserParametersAreWrittenAndReadBack(bool events, bool states)
+        [InlineData(true, false, false)]
+        [InlineData(false, true, true)]
+        public void WebUserParametersAreWrittenAndReadBack(bool events, bool states, bool compact)
         {
             var dto = new SessionTokenParametersDto(SessionTokenParametersDto.SessionType.WebUserSession);
             dto.WebUserSession.EventsSubscribtion = events;
             dto.WebUserSession.StatesSubscribtion = states;
 
-            var read = SessionTokenParametersConverter.Convert(SessionTokenParametersConverter.Convert(dto));
+            string xml = SessionTokenParametersConverter.Convert(dto);
+            var read = SessionTokenParametersConverter.Convert(compact ? XDocument.Parse(xml).ToString(SaveOptions.DisableFormatting) : xml);
 
             Assert.Equal(events, read.WebUserSession.EventsSubscribtion);
             Assert.Equal(states, read.WebUserSession.StatesSubscribtion);

@@ -67,7 +67,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains.Sessi
                                 parametersDto = new SessionTokenParametersDto(SessionTokenParametersDto.SessionType.WebUserSession);
                                 ReadToNextElement(xmlReader); // ожидается EventsSubscribtionElement
                                 parametersDto.WebUserSession.EventsSubscribtion = xmlReader.ReadElementContentAsBoolean();
-                                ReadToNextElement(xmlReader); // ожидается StatesSubscribtionElement
+                                // ReadElementContentAsBoolean leaves the reader after the end tag, maybe already on the next element
+                                xmlReader.MoveToContent(); // ожидается StatesSubscribtionElement
                                 parametersDto.WebUserSession.StatesSubscribtion = xmlReader.ReadElementContentAsBoolean();
                                 break;
                             case ControllerSessionElement:

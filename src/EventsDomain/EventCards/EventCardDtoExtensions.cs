@@ -291,8 +291,10 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
             }
 
             // Skips non-element nodes such as whitespace and comments, but the next element must
-            // be the expected one: there is no search past other elements.
-            while (xmlReader.Read())
+            // be the expected one: there is no search past other elements. A field element that the
+            // reader already stands on (the previous field's end tag was followed by no whitespace)
+            // is taken as it is; the root element is stepped past.
+            while ((xmlReader.NodeType == XmlNodeType.Element && xmlReader.Depth > 0) || xmlReader.Read())
             {
                 if (xmlReader.NodeType == XmlNodeType.Element)
                 {
@@ -304,8 +306,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
                             "'. Найден - '" + elementName + "'.");
                     }
 
-                    // ReadElementString returns the text content and moves past the end tag; an
-                    // element with child elements throws XmlException.
+                    // ReadElementString returns the text content and leaves the reader on the node
+                    // after the end tag; an element with child elements throws XmlException.
                     return xmlReader.ReadElementString(elementName);
                 }
             }
