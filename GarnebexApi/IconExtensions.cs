@@ -1,5 +1,6 @@
 using System;
 using System.Drawing;
+using System.Drawing.Imaging;
 using System.IO;
 
 namespace Garnebex.Courier.Common.GarnebexApi
@@ -40,19 +41,20 @@ namespace Garnebex.Courier.Common.GarnebexApi
         }
 
         /// <summary>
-        /// Builds a transparent 32-bit icon from an .ico image written in memory.
+        /// Returns a new icon holding a copy of <paramref name="bitmap"/> as the one 32-bit image of an .ico image
+        /// written in memory. Unlike Icon.FromHandle(bitmap.GetHicon()) it leaves no native icon handle that nobody frees.
         /// </summary>
-        private static Icon CreateEmptyIcon()
+        public static Icon ToIcon(this Bitmap bitmap)
         {
-            const int headerSize = 6;
-            const int entrySize = 16;
-            const int infoHeaderSize = 40;
-            const int colorBytes = EmptyIconSize * EmptyIconSize * 4;
-            // Each mask row is padded to 32 bits.
-            const int maskBytes = ((EmptyIconSize + 31) / 32) * 4 * EmptyIconSize;
-            const int imageBytes = infoHeaderSize + colorBytes + maskBytes;
+            if (bitmap == null)
+                throw new ArgumentNullException("bitmap");
 
-            using (var stream = new MemoryStream(headerSize + entrySize + imageBytes))
+            int width = bitmap.Width;
+            int height = bitmap.Height;
+            // Each mask row is padded to 32 bits; the mask stays clear, the alpha channel gives transparency.
+            int maskBytes = ((width + 31) / 32) * 4 * height;
+
+            using (var stream = new MemoryStream())
             {
                 using (var writer = new BinaryWriter(stream))
                 {
@@ -61,42 +63,44 @@ namespace Garnebex.Courier.Common.GarnebexApi
                     writer.Write((ushort)1);
                     writer.Write((ushort)1);
 
-                    // ICONDIRENTRY: width, height, colour count, reserved, planes, bits per pixel, size, offset.
-                    writer.Write((byte)EmptyIconSize);
-                    writer.Write((byte)EmptyIconSize);
-                    writer.Write((byte)0);
-                    writer.Write((byte)0);
+                    // ICONDIRENTRY: width, height, colour count and reserved, planes, bits per pixel, size, offset.
+                    writer.Write((byte)width);
+                    writer.Write((byte)height);
+                    writer.Write((ushort)0);
                     writer.Write((ushort)1);
                     writer.Write((ushort)32);
-                    writer.Write(imageBytes);
-                    writer.Write(headerSize + entrySize);
+                    writer.Write(40 + width * height * 4 + maskBytes);
+                    writer.Write(6 + 16);
 
-                    // BITMAPINFOHEADER: the height counts the colour and mask halves together.
-                    writer.Write(infoHeaderSize);
-                    writer.Write(EmptyIconSize);
-                    writer.Write(EmptyIconSize * 2);
+                    // BITMAPINFOHEADER: the height counts the colour and mask halves together; the rest is zero.
+                    writer.Write(40);
+                    writer.Write(width);
+                    writer.Write(height * 2);
                     writer.Write((ushort)1);
                     writer.Write((ushort)32);
-                    writer.Write(0);
-                    writer.Write(colorBytes + maskBytes);
-                    writer.Write(0);
-                    writer.Write(0);
-                    writer.Write(0);
-                    writer.Write(0);
+                    writer.Write(new byte[24]);
 
-                    // Colour pixels: all zero, so alpha is zero everywhere.
-                    writer.Write(new byte[colorBytes]);
-
-                    // AND mask: every bit set, so every pixel is transparent.
-                    var mask = new byte[maskBytes];
-                    for (int i = 0; i < mask.Length; i++)
-                        mask[i] = 0xFF;
-                    writer.Write(mask);
+                    // Colour pixels: rows bottom-up, each pixel as BGRA.
+                    for (int y = height - 1; y >= 0; y--)
+                        for (int x = 0; x < width; x++)
+                            writer.Write(bitmap.GetPixel(x, y).ToArgb());
+                    writer.Write(new byte[maskBytes]);
                     writer.Flush();
 
                     stream.Position = 0;
                     return new Icon(stream);
                 }
+            }
+        }
+
+        /// <summary>
+        /// Builds a transparent 32-bit icon from a blank bitmap.
+        /// </summary>
+        private static Icon CreateEmptyIcon()
+        {
+            using (var blank = new Bitmap(EmptyIconSize, EmptyIconSize, PixelFormat.Format32bppArgb))
+            {
+                return blank.ToIcon();
             }
         }
     }

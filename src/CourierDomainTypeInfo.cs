@@ -97,9 +97,9 @@ namespace Garnebex.Courier.Common.DomainsLayer
         internal Icon GetIcon(ImageSize imageSize)
         {
             var image = GetImage(imageSize);
-            // Icon.FromHandle does not take ownership of the HICON from GetHicon, so disposing the
-            // Icon does not free that handle.
-            return image != null ? Icon.FromHandle(image.GetHicon()) : null;
+            // The icon is built from a copy of the image's pixels and owns what it holds, so
+            // disposing it frees everything; no native icon handle is left behind.
+            return image != null ? image.ToIcon() : null;
         }
 
         /// <summary>
@@ -143,9 +143,8 @@ namespace Garnebex.Courier.Common.DomainsLayer
         internal Icon GetIconOrDefault(ImageSize imageSize)
         {
             var image = GetImage(imageSize);
-            // Same handle rule as GetIcon; only the fallback differs, giving EmptyIcon instead of
-            // null.
-            return image != null ? Icon.FromHandle(image.GetHicon()) : IconExtensions.EmptyIcon;
+            // Built as in GetIcon; only the fallback differs, giving EmptyIcon instead of null.
+            return image != null ? image.ToIcon() : IconExtensions.EmptyIcon;
         }
 
         /// <summary>

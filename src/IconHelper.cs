@@ -202,8 +202,9 @@ namespace Garnebex.Courier.Common.DomainsLayer
 				// icon decoder for 16x16. The result is then scaled to exactly that square.
 				var size = (int)imageSize;
 				using (var iconStream = new MemoryStream(iconBytes))
+				using (var icon = new Icon(iconStream, size, size))
 				{
-					return new Icon(iconStream, size, size).ToBitmap(new Size(size, size));
+					return icon.ToBitmap(new Size(size, size));
 				}
 			}
 			catch

@@ -50,6 +50,12 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
 
             Assert.Same(child, Assert.Single(owner.ChildDevices));
             Assert.Same(owner, child.OwnerDevice);
+
+            var newOwner = new AbstractDevice { Name = "Другой сервер" };
+            newOwner.AttachDevice(child);
+            Assert.Empty(owner.ChildDevices);
+            Assert.Same(child, Assert.Single(newOwner.ChildDevices));
+            Assert.Same(newOwner, child.OwnerDevice);
         }
 
         [Fact]

@@ -49,7 +49,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         [InlineData("Pair", EventsClassifierTypes.SbrosPojara, "Пожары и сбросы")]
         [InlineData("Pair", EventsClassifierTypes.SvjazSPultomVJ, "Потери/восстановления связи")]
         [InlineData("Pair", EventsClassifierTypes.KanalSostojanieBased, "Неисправности и сбросы")]
-        [InlineData("Pair", EventsClassifierTypes.KorpusNormal, "Неисправности и сбросы")]
+        [InlineData("Pair", EventsClassifierTypes.KorpusNormal, "Состояние прибора")]
         [InlineData("Pair", EventsClassifierTypes.KorpusTamperObshij, "Состояние прибора")]
         [InlineData("Pair", EventsClassifierTypes.InfoSbrosTrevogi, "Действия операторов")]
         [InlineData("Pair", EventsClassifierTypes.SbrosTrevogi, "Тревоги и сбросы")]

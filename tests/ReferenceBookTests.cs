@@ -129,6 +129,24 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             Assert.Equal(dtoType, new ColumnEntityDto(column).Type);
         }
 
+        [Fact]
+        public void DoubleCellReadsTheSameNumberInAnotherCulture()
+        {
+            var cell = MakeColumn("Double").CreateCell();
+            var culture = CultureInfo.CurrentCulture;
+            try
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("ru-RU");
+                cell.CellValue = 1.5;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
+                Assert.Equal(1.5, cell.CellValue);
+            }
+            finally
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = culture;
+            }
+        }
+
         private static ColumnEntity MakeColumn(string kind)
         {
             var column = ColumnEntityFactory.GetColumns(ReferenceTypes.Registration)

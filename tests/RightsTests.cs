@@ -159,6 +159,23 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
         }
 
         [Fact]
+        public void PermissionsAndFunctionsStayInTheirSetsWhenTheirFieldsChange()
+        {
+            var rights = new Rights();
+            var permission = Permission(2, false, "arm01", 5000);
+            rights.AttachAllowAppPermission(permission);
+            permission.Port = 5001;
+            rights.DettachAppPermission(permission);
+            Assert.Empty(rights.AllowAppPermissions);
+
+            var function = new ApplicationFunction();
+            var right = new ApplicationFunctionAccessRight { ApplicationFunction = function };
+            function.FunctionCaption = "Journal";
+            right.ApplicationFunction = function;
+            Assert.Equal("Journal", right.ApplicationFunctionCaption);
+        }
+
+        [Fact]
         public void FilterByAppTypeKeepsTheAddressesOfThatType()
         {
             var addresses = new IAddress[] { new SocketAddress("1:10:a"), new SocketAddress("2:20:b"), new SocketAddress("1:30:c") };

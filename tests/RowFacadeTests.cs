@@ -42,6 +42,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             var target = new ReferenceEntity { ReferenceName = "Target" };
             var book = new ReferenceEntity { ReferenceName = "Book" };
             var name = Column<StringColumnEntity>(book, "Name \"quoted\" \\ slash", 1);
+            name.Description = "First line\nsecond line";
             var count = Column<IntColumnEntity>(book, "Count", 2);
             var date = Column<DateTimeColumnEntity>(book, "Date", 3);
             var link = Column<ReferenceColumnEntity>(book, "Link", 4);
@@ -56,6 +57,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.Tests
             Assert.Same(row, facade.GetInternalRow());
             Assert.Equal("old", Property(facade, name).GetValue(facade));
             Assert.Equal("Name \"quoted\" \\ slash", Property(facade, name).DisplayName);
+            Assert.Equal("First line\nsecond line", Property(facade, name).Description);
             Assert.False(Property(facade, name).IsReadOnly);
             Property(facade, name).SetValue(facade, "new");
             Property(facade, count).SetValue(facade, 42);

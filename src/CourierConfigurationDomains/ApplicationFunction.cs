@@ -74,11 +74,12 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
         #endregion
 
         /// <summary>
-        /// The hash follows FunctionCaption, so functions with equal captions share a bucket.
+        /// The hash follows the identity that Equals compares, not FunctionCaption, so a function
+        /// without a caption, or whose caption changes, stays findable in a hash set.
         /// </summary>
         public override int GetHashCode()
         {
-            return FunctionCaption.GetHashCode();
+            return base.GetHashCode();
         }
 
         /// <summary>

@@ -37,8 +37,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
         /// </summary>
         public override int GetHashCode()
         {
-            // По хешу определяется IPermission идентичный данному, именно его адрес нужно задавать.
-            return PermissionValue == null ? 0 : PermissionValue.GetHashCode();
+            // The hash follows the identity that Equals compares, not PermissionValue, so a permission
+            // whose host, port or type changes stays findable in the rights' set.
+            return base.GetHashCode();
         }
 
         protected override void PreSaveOrUpdateDependences(ISession session, CustomSaveOrAndUpdateEventListenerType listenerType)

@@ -187,7 +187,11 @@ namespace Garnebex.Courier.Common.DomainsLayer.DevicesDomains
             }
 
             // Both sides are set here: the child enters this set and its parent becomes this
-            // device. A device that already has another parent stays in that parent's child set.
+            // device. A device that already has another parent is first detached from it.
+            if (device.OwnerDevice != null)
+            {
+                device.OwnerDevice.DetachDevice(device);
+            }
             childDevicesSet.Add(device);
             device.OwnerDevice = this;
         }

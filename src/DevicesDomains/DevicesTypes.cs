@@ -319,10 +319,10 @@ namespace Garnebex.Courier.Common.DomainsLayer.DevicesDomains
                     hasErrors = true;
                 });
             }
-            catch (XmlException e)
+            catch (Exception e) when (e is XmlException || e is XmlSchemaException)
             {
-                // The message includes the full exception text and the type Name, so it can be
-                // traced to the device type.
+                // A malformed document or stored scheme lands here. The message includes the full
+                // exception text and the type Name, so it can be traced to the device type.
                 errorStr = string.Format("Ошибка разбора xml - {0}. Тип - {1}", e, Name);
                 return false;
             }

@@ -25,8 +25,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
 				eventIdentHash ^= ReactionComment.GetHashCode();
 			}
 			// The shift binds tighter than XOR, so only the action's hash is shifted by 16 before
-			// it is combined.
-			return eventIdentHash ^ ReactionAction.GetHashCode() << 16;
+			// it is combined; a reaction without an action adds nothing.
+			return eventIdentHash ^ (ReactionAction == null ? 0 : ReactionAction.GetHashCode()) << 16;
 		}
 
 		#region Свойства

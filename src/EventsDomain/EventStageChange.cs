@@ -82,14 +82,13 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
         }
 
         /// <summary>
-        /// user is dereferenced without a check. Hashing an instance created with the parameterless
-        /// constructor, or with a null user, throws NullReferenceException.
+        /// A missing user, as after the parameterless constructor, adds nothing to the hash.
         /// </summary>
         public override int GetHashCode()
         {
             // Each part is shifted so that it lands in a different byte. The high bits of the
             // shifted values are lost, so this is only a spread of the values, not a unique key.
-            return (int)(this.eventStageChangeType) ^ ((int)this.stagedEventId << 8) ^ (this.eventStageChangeTime.ToString("O").GetHashCode() << 16) ^ (this.user.GetHashCode() << 24);
+            return (int)(this.eventStageChangeType) ^ ((int)this.stagedEventId << 8) ^ (this.eventStageChangeTime.ToString("O").GetHashCode() << 16) ^ ((this.user == null ? 0 : this.user.GetHashCode()) << 24);
         }
 
         public override void AcceptVisitor(IVisitor visitor)

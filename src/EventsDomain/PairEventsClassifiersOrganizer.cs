@@ -159,7 +159,6 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
 				case EventsClassifierTypes.KanalSostojanieRepeater:
 					return neisprEventsClassifiersGroup;
 				case EventsClassifierTypes.NeispravnostVosstanovlena:
-				case EventsClassifierTypes.KorpusNormal:
 				case EventsClassifierTypes.KanalSostojanieSlave:
 				case EventsClassifierTypes.KanalSostojanieTestReport:
 					return neisprEventsClassifiersGroup;
@@ -190,6 +189,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
 				case EventsClassifierTypes.InfoPojarnoeVnimanie:
 				case EventsClassifierTypes.Pojarnoevnimanie:
 					return fireAttantionClassifiersGroup;
+				case EventsClassifierTypes.KorpusNormal:
 				case EventsClassifierTypes.InfoKorpusTamper:
 				case EventsClassifierTypes.KorpusTamperRostra:
 				case EventsClassifierTypes.KorpusTamperObshij:

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using Garnebex.Courier.Common.CourierCommonData;
 using Garnebex.Courier.Common.CourierCommonData.NHibernate.Intercepter;
 using Garnebex.Courier.Common.GarnebexApi;
@@ -45,16 +46,18 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
 
         public override object ExtractCellValue(CellEntity cellEntity)
         {
-            // Parsing uses the current thread culture, not the column's Culture field; malformed
-            // text throws FormatException.
-            return !string.IsNullOrEmpty(cellEntity.BlobCellValue) ? double.Parse(cellEntity.BlobCellValue) : GetDefailtValue<double>();
+            // Stored text is culture-invariant, so every user reads the same number; text stored
+            // earlier in the user's own culture is still read in it. Malformed text throws
+            // FormatException.
+            double number;
+            return !string.IsNullOrEmpty(cellEntity.BlobCellValue) ? double.TryParse(cellEntity.BlobCellValue, NumberStyles.Float, CultureInfo.InvariantCulture, out number) ? number : double.Parse(cellEntity.BlobCellValue) : GetDefailtValue<double>();
         }
 
         public override void PackCellValue(CellEntity cellEntity, object value)
         {
-            // Written with ToString, so the text depends on the current culture; a null value
+            // Written in the invariant culture, whatever the user's culture; a null value
             // stores the default string, which is null here since the column is nullable.
-            cellEntity.BlobCellValue = value.Return(val => val.ToString(), GetDefailtValuesStr<double>());
+            cellEntity.BlobCellValue = value.Return(val => Convert.ToString(val, CultureInfo.InvariantCulture), GetDefailtValuesStr<double>());
         }
 
         /// <summary>

@@ -141,13 +141,13 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
     }
 
     /// <summary>
-    /// Escapes backslashes and quotes so titles and categories can be placed inside generated
-    /// string literals. Backslashes go first, so the backslashes added for quotes are not doubled
-    /// again.
+    /// Escapes backslashes, quotes and line breaks so titles, categories and descriptions can be
+    /// placed inside generated string literals. Backslashes go first, so the backslashes added for
+    /// the others are not doubled again.
     /// </summary>
     private static string EscapeStringLiteral(string value)
     {
-      return value == null ? null : value.Replace(@"\", @"\\").Replace("\"", "\\\"");
+      return value == null ? null : value.Replace(@"\", @"\\").Replace("\"", "\\\"").Replace("\r", @"\r").Replace("\n", @"\n");
     }
 
     private static string AddPropertyCode(ColumnEntity column, bool readOnly)
@@ -175,7 +175,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
 
       // Placeholders: 0 title, 1 value type with "?" for Nullable, 2 column name, 3 order, 4
       // category, 5 description, 6 read-only flag, 7 converter, 8 an optional multiline editor for
-      // strings. Literal newlines in the description are turned into escape sequences.
+      // strings.
       return string.Format(@"
     /// <summary>
     /// {0}.
@@ -201,7 +201,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
       }}
     }}
           ", columnTitle, string.Format("{0}{1}", type, advType.IsGenericType && advType.GetGenericTypeDefinition() == typeof(Nullable<>) ? "?" : string.Empty), columnName,
-        column.ColumnNumber, category, EscapeStringLiteral(column.Description ?? string.Empty).Replace("\r\n", @"\r\n"), readOnly ? "true" : "false",
+        column.ColumnNumber, category, EscapeStringLiteral(column.Description ?? string.Empty), readOnly ? "true" : "false",
         attributeType,
         type != typeof(string) ? string.Empty :
         Environment.NewLine + "    [Editor(typeof(MultilineStringEditor), typeof(UITypeEditor))]");
@@ -226,7 +226,9 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         parameters.ReferencedAssemblies.Add(assemblyFile);
       }
 
-      System.CodeDom.Compiler.CompilerResults results = codeProvider.CompileAssemblyFromSource(parameters, code);
+      System.CodeDom.Compiler.CompilerResults results;
+      using (codeProvider)
+        results = codeProvider.CompileAssemblyFromSource(parameters, code);
       // Errors are only logged. Reading CompiledAssembly after a failed compile throws, so the
       // caller fails there.
       if (results.Errors.HasErrors)
@@ -318,6 +320,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
           Append(column.Description).
           Append(column.Category).
           Append(column.ValueType).
+          Append(column.AdvValueType).
           Append(readOnly ? "RO" : "RW");
       }
       return referenceStr.ToString().GetHashCode();
