@@ -49,6 +49,9 @@ namespace Garnebex.Courier.Common.GarnebexApi
             if (bitmap == null)
                 throw new ArgumentNullException("bitmap");
 
+            const int headerSize = 6;
+            const int entrySize = 16;
+            const int infoHeaderSize = 40;
             int width = bitmap.Width;
             int height = bitmap.Height;
             // Each mask row is padded to 32 bits; the mask stays clear, the alpha channel gives transparency.
@@ -69,11 +72,11 @@ namespace Garnebex.Courier.Common.GarnebexApi
                     writer.Write((ushort)0);
                     writer.Write((ushort)1);
                     writer.Write((ushort)32);
-                    writer.Write(40 + width * height * 4 + maskBytes);
-                    writer.Write(6 + 16);
+                    writer.Write(infoHeaderSize + width * height * 4 + maskBytes);
+                    writer.Write(headerSize + entrySize);
 
                     // BITMAPINFOHEADER: the height counts the colour and mask halves together; the rest is zero.
-                    writer.Write(40);
+                    writer.Write(infoHeaderSize);
                     writer.Write(width);
                     writer.Write(height * 2);
                     writer.Write((ushort)1);
