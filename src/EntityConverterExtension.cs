@@ -30,21 +30,21 @@ namespace Garnebex.Courier.Common.DomainsLayer
             }
             // The type checks run on the unproxied object because a lazy proxy's own type may not
             // match AppRegistration or Human.
-            var f = DomainObjectExtensions.ExtractFromProxy(entity);
-            if (f is AppRegistration)
+            var unproxied = DomainObjectExtensions.ExtractFromProxy(entity);
+            if (unproxied is AppRegistration)
             {
-                var i = (AppRegistration) entity.ExtractProxyExplicit();
-                return i.ToString();
+                var appRegistration = (AppRegistration) entity.ExtractProxyExplicit();
+                return appRegistration.ToString();
             }
 
-            if (f is Human)
+            if (unproxied is Human)
             {
-                var i = (Human) entity.ExtractProxyExplicit();
-                return i.ToString();
+                var human = (Human) entity.ExtractProxyExplicit();
+                return human.ToString();
             }
 
             // Any other entity falls back to the unproxied object's ToString.
-            return f.ToString();
+            return unproxied.ToString();
         }
 
         /// <summary>
@@ -59,17 +59,17 @@ namespace Garnebex.Courier.Common.DomainsLayer
                 return string.Empty;
             }
 
-            var f = DomainObjectExtensions.ExtractFromProxy(entity);
-            if (f is AbstractDevice)
+            var unproxied = DomainObjectExtensions.ExtractFromProxy(entity);
+            if (unproxied is AbstractDevice)
             {
-                var i = (AbstractDevice) entity.ExtractProxyExplicit();
-                return i.DevDescription;
+                var device = (AbstractDevice) entity.ExtractProxyExplicit();
+                return device.DevDescription;
             }
 
-            if (f is AppRegistration)
+            if (unproxied is AppRegistration)
             {
-                var i = (AppRegistration) entity.ExtractProxyExplicit();
-                return (i.ApplicationType.Description);
+                var appRegistration = (AppRegistration) entity.ExtractProxyExplicit();
+                return (appRegistration.ApplicationType.Description);
             }
 
             return null;
@@ -88,8 +88,8 @@ namespace Garnebex.Courier.Common.DomainsLayer
             }
             // Unwraps the proxy first so the identifier describes the real entity type, not the
             // proxy class.
-            var nh = (Entity) entity.ExtractFromProxy();
-            return nh.AdvancedTypeStrIdent();
+            var unproxied = (Entity) entity.ExtractFromProxy();
+            return unproxied.AdvancedTypeStrIdent();
         }
 
         /// <summary>
@@ -147,11 +147,11 @@ namespace Garnebex.Courier.Common.DomainsLayer
             {
                 return result;
             }
-            var f = DomainObjectExtensions.ExtractFromProxy(entity);
-            if (f is AbstractDevice)
+            var unproxied = DomainObjectExtensions.ExtractFromProxy(entity);
+            if (unproxied is AbstractDevice)
             {
-                var i = (AbstractDevice)entity.ExtractProxyExplicit();
-                result = i.DevType.Return(deviceType => deviceType.Category, DevicesCategory.Undefined);
+                var device = (AbstractDevice)entity.ExtractProxyExplicit();
+                result = device.DevType.Return(deviceType => deviceType.Category, DevicesCategory.Undefined);
             }
             return result;
         }

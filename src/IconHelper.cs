@@ -363,7 +363,7 @@ namespace Garnebex.Courier.Common.DomainsLayer
 
 			// NHibernate proxies are unwrapped first, so type checks and GetType see the real
 			// class rather than the proxy.
-			var extractFromProxy = (obj as IDomainObject).ExtractFromProxy();
+			var extractFromProxy = obj.ExtractFromProxy();
 			var device = extractFromProxy as AbstractDevice;
 			// A device with no model falls through and is treated as an ordinary entity by type.
 			if ((device != null) && (device.DevType != null))
@@ -390,7 +390,7 @@ namespace Garnebex.Courier.Common.DomainsLayer
 				return IconExtensions.EmptyIcon;
 			}
 
-			var extractFromProxy = (obj as IDomainObject).ExtractFromProxy();
+			var extractFromProxy = obj.ExtractFromProxy();
 			var device = extractFromProxy as AbstractDevice;
 			if ((device != null) && (device.DevType != null))
 			{
@@ -412,7 +412,7 @@ namespace Garnebex.Courier.Common.DomainsLayer
 				return String.Empty;
 			}
 
-			var extractFromProxy = (obj as IDomainObject).ExtractFromProxy();
+			var extractFromProxy = obj.ExtractFromProxy();
 			var device = extractFromProxy as AbstractDevice;
 			if ((device != null) && (device.DevType != null))
 			{

@@ -56,7 +56,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 		{
             // ARM permissions are those whose type is not a service. ToArray returns a snapshot,
             // not a live view.
-            get { return allowAppPermissionsSet.Where(armAddr => !armAddr.ApplicationTypeDesctiption.IsService).ToArray(); }
+            get { return allowAppPermissionsSet.Where(permission => !permission.ApplicationTypeDesctiption.IsService).ToArray(); }
 		}
 
 		/// <summary>
@@ -65,7 +65,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 		public virtual IEnumerable<IAddress> AllowArmAddresses
 		{
             // Converts each permission string into a SocketAddress, again as an array snapshot.
-            get { return AllowArmPermissions.Select(permision => new SocketAddress(permision.PermissionValue)).ToArray(); }
+            get { return AllowArmPermissions.Select(permission => new SocketAddress(permission.PermissionValue)).ToArray(); }
 		}
 
         /// <summary>
@@ -73,7 +73,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 		/// </summary>
 		public virtual IEnumerable<CourierAppPermissionsPerHosts> AllowServicePermissions
 		{
-            get { return allowAppPermissionsSet.Where(armAddr => armAddr.ApplicationTypeDesctiption.IsService).ToArray(); }
+            get { return allowAppPermissionsSet.Where(permission => permission.ApplicationTypeDesctiption.IsService).ToArray(); }
 		}
 
 		/// <summary>
@@ -84,8 +84,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
             // Unlike AllowArmAddresses, this is lazy and re-reads the permissions on every
             // enumeration.
             get{
-                foreach (var permision in AllowServicePermissions) {
-                    yield return new SocketAddress(permision.PermissionValue);
+                foreach (var permission in AllowServicePermissions) {
+                    yield return new SocketAddress(permission.PermissionValue);
                 }
             }
 		}

@@ -1,5 +1,3 @@
-using Garnebex.Courier.Common.CourierCommon.CourierConfigurationMgmt;
-
 namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains
 {
 	#region Using Directives.

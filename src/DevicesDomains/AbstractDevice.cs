@@ -60,7 +60,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.DevicesDomains
                 AbstractDevice ownerDevice = OwnerDevice;
 
                 // Просто отсоединяем от родителя, а родитель корректно обработает изменение
-                // коллекции дочерних по ID, т.к. в xhbm.xml для коллекции определил
+                // коллекции дочерних по ID, т.к. в hbm.xml для коллекции определил
                 // «inverse="true"»
                 ownerDevice.DetachDevice(this);
 

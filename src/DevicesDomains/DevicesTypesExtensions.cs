@@ -30,7 +30,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.DevicesDomains
             // GARNEBEX_ServerAppPool	8140
 
             return (devType.ID == 8140L) || (devType.ID == 8123L) || (devType.ID == 8125L)
-                   || (devType.ID == 8126L) || (devType.ID == 8127L) || (devType.ID == 8140L);
+                   || (devType.ID == 8126L) || (devType.ID == 8127L);
         }
 
         #endregion

@@ -198,12 +198,12 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             {
                 return null;
             }
-            object dv = GetDefailtValue();
+            object defaultValue = GetDefailtValue();
             try
             {
                 // The unboxing cast throws when the subclass default is not exactly T; that case
                 // is logged and default(T) returned.
-                return dv != null ? (T)dv : default(T);
+                return defaultValue != null ? (T)defaultValue : default(T);
             }
             catch (Exception e)
             {

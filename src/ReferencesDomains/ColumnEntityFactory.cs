@@ -16,7 +16,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         private static IEnumerable<ColumnEntity> GetColumns()
         {
             // A fresh set of instances is created per call, so callers may keep or change them.
-            IEnumerable<ColumnEntity> columns = new ColumnEntity[]
+            return new ColumnEntity[]
             {
                 DataBindingFactory.Create<StringColumnEntity>(),
                 DataBindingFactory.Create<IntColumnEntity>(),
@@ -26,7 +26,6 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                 DataBindingFactory.Create<ByteArrayColumnEntity>(),
                 DataBindingFactory.Create<ReferenceColumnEntity>(),
             };
-            return columns;
         }
 
         /// <summary>

@@ -76,7 +76,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                 var datetime = (DateTime) val;
                 // The default date is stored as null, so it round-trips as an empty cell rather
                 // than a literal date.
-                return datetime == default(DateTime) ? null : ((DateTime) val).ToString("dd.MM.yyyy");
+                return datetime == default(DateTime) ? null : datetime.ToString("dd.MM.yyyy");
             }, null);
         }
 

@@ -78,8 +78,8 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         private static ReferenceValue[] GetInternalRows(ITypeDescriptorContext context)
         {
             // The context instance must be a RowEntityFacade, otherwise the cast throws.
-            var row = (RowEntityFacade)context.Instance;
-            if (row == null || row.GetInternalRow() == null)
+            var facade = (RowEntityFacade)context.Instance;
+            if (facade == null || facade.GetInternalRow() == null)
             {
                 return new ReferenceValue[0];
             }
@@ -87,17 +87,17 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             {
                 // The edited property name is matched to the column identifier to find the link
                 // column.
-                var column = row.GetInternalRow().OwnReference.Columns.FirstOrDefault(
-                    column1 => typeof(ReferenceColumnEntity).IsAssignableFrom(column1.GetType())
-                            && column1.ColumnName.Equals(context.PropertyDescriptor.Name));
+                var column = facade.GetInternalRow().OwnReference.Columns.FirstOrDefault(
+                    col => typeof(ReferenceColumnEntity).IsAssignableFrom(col.GetType())
+                            && col.ColumnName.Equals(context.PropertyDescriptor.Name));
                 // A null row from the source becomes an empty ReferenceValue, shown as the default
                 // label.
                 return column == null || column.ReferencedReferenceEntity == null
                     ? new ReferenceValue[0]
-                    : row.GetReferencesRows(column.ReferencedReferenceEntity.ID)
+                    : facade.GetReferencesRows(column.ReferencedReferenceEntity.ID)
                         .Select(
-                            row1 => row1 != null
-                                        ? new ReferenceValue(row1.ID, row1.StrSubmissionCache)
+                            referencedRow => referencedRow != null
+                                        ? new ReferenceValue(referencedRow.ID, referencedRow.StrSubmissionCache)
                                         : new ReferenceValue(null, null)).ToArray();
             }
             catch (NHibernate.ObjectNotFoundException)

@@ -139,10 +139,10 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
             if (OwnReference != null && OwnReference.ReferenceType == ReferenceTypes.RefOfValues)
             {
                 // Для справочников типа RefOfValues кэшируются значения строк.
-                string strSql = StrSubmissionCache;
+                string cacheText = StrSubmissionCache;
                 // Null becomes an empty string so the UPDATE below writes empty text instead of
                 // binding a null string parameter.
-                strSql = string.IsNullOrEmpty(strSql) ? string.Empty : strSql;
+                cacheText = string.IsNullOrEmpty(cacheText) ? string.Empty : cacheText;
                 // Updates are skipped on Insert, so a row saved for the first time never rewrites
                 // any REFERENCE_CELLS rows.
                 if (listenerType != CustomSaveOrAndUpdateEventListenerType.Insert) // Для флага редактора строк: обновляем строку только если это не Insert
@@ -151,7 +151,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                     // row keep their old CELL_VALUE_BLOB in memory until reloaded.
                     session.CreateSQLQuery(
                         "UPDATE REFERENCE_CELLS SET CELL_VALUE_BLOB = :cache WHERE REF_ROW_ID = :rowId ")
-                        .SetString("cache", strSql)
+                        .SetString("cache", cacheText)
                         .SetParameter("rowId", ID)
                         .ExecuteUpdate();
 
@@ -358,7 +358,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
         private string InternalToString(out bool hasNodata, out string formatExeption)
         {
             // If OwnReference is null, formatStr is null and the cells branch below is used.
-            var formatStr = OwnReference.Return(@or => @or.FormatString);
+            var formatStr = OwnReference.Return(reference => reference.FormatString);
             return GenerateCacheString(formatStr,
                                        formatStr == null
                                            ? Cells.Where(cell => cell.OwnColumn != null).Select(
@@ -380,7 +380,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                                                                                          // A missing cell is stood in by a new unsaved
                                                                                          // CellEntity for that column with no value; it is
                                                                                          // never added to cellsSet.
-                                                                                         var usellist =
+                                                                                         var usedCell =
                                                                                              cell.Return(incell => incell,
                                                                                                          new CellEntity
                                                                                                              {
@@ -392,17 +392,17 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                                                                                              new CellEntityDto
                                                                                              {
                                                                                                  Id =
-                                                                                                     usellist.ID,
+                                                                                                     usedCell.ID,
                                                                                                  RowId =
                                                                                                      ID,
                                                                                                  FormatStr =
                                                                                                      formatStr,
                                                                                                  Order =
-                                                                                                     usellist
+                                                                                                     usedCell
                                                                                                      .OwnColumn
                                                                                                      .ColumnNumber,
                                                                                                  Value =
-                                                                                                     usellist
+                                                                                                     usedCell
                                                                                                      .BlobCellValue,
                                                                                                  RowCache =
                                                                                                      strSubmissionCache

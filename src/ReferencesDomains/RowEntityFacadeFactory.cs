@@ -76,7 +76,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
 
     private static readonly ILog log = LogManager.GetLogger(typeof (RowEntityFacadeFactory));
     private static readonly object syncObj;
-    private static readonly Dictionary<long, RowEntityFacadeHolder> facadeDictonary;
+    private static readonly Dictionary<long, RowEntityFacadeHolder> facadeDictionary;
     /// <summary>
     /// Converter types by value type, filled lazily by AddPropertyCode. It is written without a
     /// lock of its own and is only safe while calls come through GetRowEntityFacadeType under
@@ -259,7 +259,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
 
         // The key is a hash, so two different layouts with equal hashes share one facade type; the
         // ReferenceHash check repeats the key comparison and does not tell them apart.
-        if (facadeDictonary.TryGetValue(referenceHashWithMode, out holder) &&
+        if (facadeDictionary.TryGetValue(referenceHashWithMode, out holder) &&
           holder.ReferenceHash == referenceHashWithMode)
           return holder.RowEntityFacadeType;
 
@@ -295,7 +295,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
                      ReferenceHash = referenceHashWithMode,
                      RowEntityFacadeType = rowEntityFacadeType
                    };
-        facadeDictonary[referenceHashWithMode] = holder;
+        facadeDictionary[referenceHashWithMode] = holder;
 
         return rowEntityFacadeType;
       }
@@ -331,7 +331,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.ReferencesDomains
     static RowEntityFacadeFactory()
     {
       syncObj = new object();
-      facadeDictonary = new Dictionary<long, RowEntityFacadeHolder>();
+      facadeDictionary = new Dictionary<long, RowEntityFacadeHolder>();
     }
 
     #endregion

@@ -135,8 +135,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.CourierConfigurationDomains.Sessi
                         xmlWriter.Flush();
                     }
                 }
-                var xmlDocument = sb.ToString();
-                return xmlDocument;
+                return sb.ToString();
             }
             catch (Exception ex)
             {
