@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel;
 using System.Collections.Generic;
 using System.Globalization;
-using System.Reflection;
 
 namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
 {
@@ -21,7 +20,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
       // For a number with no enum name GetName returns null, and GetField then throws.
       string name = Enum.GetName(typeof(Sex), value);
       DescriptionAttribute desc =
-        Attribute.GetCustomAttribute((FieldInfo)typeof(Sex).GetField(name), typeof(DescriptionAttribute)) as DescriptionAttribute;
+        Attribute.GetCustomAttribute(typeof(Sex).GetField(name), typeof(DescriptionAttribute)) as DescriptionAttribute;
       if (desc == null)
         return value.ToString();
 
@@ -58,11 +57,11 @@ namespace Garnebex.Courier.Common.DomainsLayer.HumanDomain
     /// </summary>
     public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
     {
-      List<Sex> statuses = new List<Sex>();
-      statuses.Add(Sex.Man);
-      statuses.Add(Sex.Girl);
+      List<Sex> sexValues = new List<Sex>();
+      sexValues.Add(Sex.Man);
+      sexValues.Add(Sex.Girl);
 
-      return new TypeConverter.StandardValuesCollection(statuses);
+      return new TypeConverter.StandardValuesCollection(sexValues);
     }
   }
 }

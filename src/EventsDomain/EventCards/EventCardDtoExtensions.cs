@@ -55,18 +55,18 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
                 // Both schema versions go into one set so that a card in either namespace
                 // validates against its own schema; the reader is chosen per document by the root
                 // namespace.
-                XmlReader schemaReadersVersion1 = XmlReader.Create(
+                XmlReader schemaReaderVersion1 = XmlReader.Create(
                     new StringReader(EventCardSchemas.GetEventCardSchemaVersion1()));
-                XmlReader schemaReadersVersion2 = XmlReader.Create(
+                XmlReader schemaReaderVersion2 = XmlReader.Create(
                     new StringReader(EventCardSchemas.GetEventCardSchemaVersion2()));
 
                 var schemaSet = new XmlSchemaSet();
-                schemaSet.Add(null, schemaReadersVersion1);
-                schemaSet.Add(null, schemaReadersVersion2);
+                schemaSet.Add(null, schemaReaderVersion1);
+                schemaSet.Add(null, schemaReaderVersion2);
                 // The schema set has already read both schemas inside Add, so their readers can be
                 // disposed here, before any card is parsed.
-                schemaReadersVersion1.SafeDispose();
-                schemaReadersVersion2.SafeDispose();
+                schemaReaderVersion1.SafeDispose();
+                schemaReaderVersion2.SafeDispose();
 
                 // Validation happens while reading, so a card that breaks its schema throws
                 // XmlSchemaException partway through the loop, after some fields may already be
@@ -92,7 +92,7 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
                         if (xmlReader.NodeType == XmlNodeType.Element)
                         {
                             string xmlName = xmlReader.LocalName;
-                            if (xmlName != "EventCard")
+                            if (xmlName != EventCardSchemas.RootElement)
                             {
                                 throw new XmlException(
                                     "Недопустимый корневой XML-элемент - " + xmlName + ".");
@@ -100,131 +100,131 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
 
                             // The namespace is read from the literal xmlns attribute, so it must
                             // be declared on the root element itself.
-                            string xmlNS = xmlReader.GetAttribute("xmlns");
+                            string xmlNS = xmlReader.GetAttribute(EventCardSchemas.NamespaceAttribute);
 
                             switch (xmlNS)
                             {
                                 // Version 1 order: the fields below must appear in exactly this
                                 // sequence, because ReadXmlElement throws on any other element
                                 // name at that position.
-                                case "urn:courier-eventcard-description-1.0":
+                                case EventCardSchemas.NamespaceVersion1:
 
                                     // Имя типа источника
                                     eventCardDto.SourceTypeName = xmlReader.ReadXmlElement(
-                                        "SourceTypeName");
+                                        EventCardSchemas.SourceTypeNameElementVersion1);
 
                                     // Имя источника
                                     eventCardDto.SourceName = xmlReader.ReadXmlElement(
-                                        "SourceName");
+                                        EventCardSchemas.SourceNameElementVersion1);
 
                                     // Имя типа источника-устрйоства 
                                     eventCardDto.HardwareSourceTypeName = xmlReader.ReadXmlElement(
-                                        "HardwareSourceTypeName");
+                                        EventCardSchemas.HardwareSourceTypeNameElementVersion1);
 
                                     // Имя источника-устройства 
                                     eventCardDto.HardwareSourceName = xmlReader.ReadXmlElement(
-                                        "HardwareSourceName");
+                                        EventCardSchemas.HardwareSourceNameElementVersion1);
 
                                     // Имя охранного объекта
                                     eventCardDto.GuardObjectName = xmlReader.ReadXmlElement(
-                                        "GuardObjectName");
+                                        EventCardSchemas.GuardObjectNameElementVersion1);
 
                                     // Номер охранного объекта
                                     eventCardDto.GuardObjectNumber = xmlReader.ReadXmlElement(
-                                        "GuardObjectNumber");
+                                        EventCardSchemas.GuardObjectNumberElementVersion1);
 
                                     // Субъект события
                                     eventCardDto.SubjectName = xmlReader.ReadXmlElement(
-                                        "Who");
+                                        EventCardSchemas.SubjectNameElementVersion1);
 
                                     // Комментарии к событию
                                     eventCardDto.Comment = xmlReader.ReadXmlElement(
-                                        "Comment");
+                                        EventCardSchemas.CommentElementVersion1);
 
                                     // Номер источника 
                                     eventCardDto.SourceNumber = xmlReader.ReadXmlElement(
-                                        "SourceNumber");
+                                        EventCardSchemas.SourceNumberElementVersion1);
 
                                     // Номер источника - устройства 
                                     eventCardDto.HardwareSourceNumber =
-                                        xmlReader.ReadXmlElement("HardwareSourceNumber");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.HardwareSourceNumberElementVersion1);
 
                                     // In version 1 the status is stored under
                                     // ObjectConfigurationStatus; version 2 names it
                                     // SourceConfigurationStatus.
                                     eventCardDto.SourceConfigurationStatus =
-                                        xmlReader.ReadXmlElement("ObjectConfigurationStatus");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.SourceConfigurationStatusElementVersion1);
 
                                     // Returns after the last expected field; any elements after it
                                     // are not read.
                                     return eventCardDto;
                                 // Version 2 order must match the element order GetXml writes, or a
                                 // card it produced would not load back.
-                                case "urn:courier-eventcard-description-2.0":
+                                case EventCardSchemas.NamespaceVersion2:
 
                                     // Имя типа источника
                                     eventCardDto.SourceTypeName = xmlReader.ReadXmlElement(
-                                        "SourceTypeName");
+                                        EventCardSchemas.SourceTypeNameElementVersion2);
 
                                     // Имя источника
                                     eventCardDto.SourceName = xmlReader.ReadXmlElement(
-                                        "SourceName");
+                                        EventCardSchemas.SourceNameElementVersion2);
 
                                     // Номер источника 
                                     eventCardDto.SourceNumber = xmlReader.ReadXmlElement(
-                                        "SourceNumber");
+                                        EventCardSchemas.SourceNumberElementVersion2);
 
                                     eventCardDto.SourceConfigurationStatus =
-                                        xmlReader.ReadXmlElement("SourceConfigurationStatus");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.SourceConfigurationStatusElementVersion2);
 
                                     // Имя типа источника-устрйоства 
                                     eventCardDto.HardwareSourceTypeName = xmlReader.ReadXmlElement(
-                                        "HardwareSourceTypeName");
+                                        EventCardSchemas.HardwareSourceTypeNameElementVersion2);
 
                                     // Имя источника-устройства 
                                     eventCardDto.HardwareSourceName = xmlReader.ReadXmlElement(
-                                        "HardwareSourceName");
+                                        EventCardSchemas.HardwareSourceNameElementVersion2);
 
                                     // Номер источника - устройства 
                                     eventCardDto.HardwareSourceNumber =
-                                        xmlReader.ReadXmlElement("HardwareSourceNumber");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.HardwareSourceNumberElementVersion2);
 
                                     // Имя типа охранного объекта
                                     eventCardDto.GuardObjectTypeName =
-                                        xmlReader.ReadXmlElement("GuardObjectTypeName");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.GuardObjectTypeNameElementVersion2);
 
                                     // Имя охранного объекта
                                     eventCardDto.GuardObjectName = xmlReader.ReadXmlElement(
-                                        "GuardObjectName");
+                                        EventCardSchemas.GuardObjectNameElementVersion2);
 
                                     // Номер охранного объекта
                                     eventCardDto.GuardObjectNumber = xmlReader.ReadXmlElement(
-                                        "GuardObjectNumber");
+                                        EventCardSchemas.GuardObjectNumberElementVersion2);
 
                                     // Субъект события
                                     eventCardDto.SubjectName = xmlReader.ReadXmlElement(
-                                        "SubjectName");
+                                        EventCardSchemas.SubjectNameElementVersion2);
 
                                     // Комментарии к событию
                                     eventCardDto.Comment = xmlReader.ReadXmlElement(
-                                        "Comment");
+                                        EventCardSchemas.CommentElementVersion2);
 
                                     // Ассоциированный объект охранного объекта
                                     eventCardDto.GuardObjectAssociatedObject =
-                                        xmlReader.ReadXmlElement("GuardObjectAssociatedObject");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.GuardObjectAssociatedObjectElementVersion2);
 
                                     // Ассоциированный объект источника
                                     eventCardDto.SourceObjectAssociatedObject =
-                                        xmlReader.ReadXmlElement("SourceObjectAssociatedObject");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.SourceObjectAssociatedObjectElementVersion2);
 
                                     // Ассоциированный объект источника-устройства
                                     eventCardDto.HardwareSourceObjectAssociatedObject =
                                         xmlReader.ReadXmlElement(
-                                            "HardwareSourceObjectAssociatedObject");
+                                            EventCardSchemas.HardwareSourceObjectAssociatedObjectElementVersion2);
 
                                     // Ассоциированный объект субъекта события
                                     eventCardDto.WhoAssociatedObject =
-                                        xmlReader.ReadXmlElement("WhoAssociatedObject");
+                                        xmlReader.ReadXmlElement(EventCardSchemas.WhoAssociatedObjectElementVersion2);
 
                                     return eventCardDto;
                                 // A root EventCard with any other namespace, or with none, is
@@ -352,78 +352,78 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain.EventCards
                 {
                     // Корневой элемент
                     xmlWriter.WriteStartElement(
-                        "EventCard", "urn:courier-eventcard-description-2.0");
+                        EventCardSchemas.RootElement, EventCardSchemas.NamespaceVersion2);
 
                     // Объявить XML-пространство имён в корневом элементе
                     xmlWriter.WriteAttributeString(
-                        "xmlns", "urn:courier-eventcard-description-2.0");
+                        EventCardSchemas.NamespaceAttribute, EventCardSchemas.NamespaceVersion2);
 
                     // Имя типа источника
                     xmlWriter.WriteElementString(
-                        "SourceTypeName", sourceEventCardDto.SourceTypeName);
+                        EventCardSchemas.SourceTypeNameElementVersion2, sourceEventCardDto.SourceTypeName);
 
                     // Имя источника
                     xmlWriter.WriteElementString(
-                        "SourceName", sourceEventCardDto.SourceName);
+                        EventCardSchemas.SourceNameElementVersion2, sourceEventCardDto.SourceName);
 
                     // Номер источника 
                     xmlWriter.WriteElementString(
-                        "SourceNumber", sourceEventCardDto.SourceNumber);
+                        EventCardSchemas.SourceNumberElementVersion2, sourceEventCardDto.SourceNumber);
 
                     // Element order here must stay the same as the version 2 branch of Load.
                     xmlWriter.WriteElementString(
-                        "SourceConfigurationStatus", sourceEventCardDto.SourceConfigurationStatus);
+                        EventCardSchemas.SourceConfigurationStatusElementVersion2, sourceEventCardDto.SourceConfigurationStatus);
 
                     // Имя типа источника-устрйоства 
                     xmlWriter.WriteElementString(
-                        "HardwareSourceTypeName", sourceEventCardDto.HardwareSourceTypeName);
+                        EventCardSchemas.HardwareSourceTypeNameElementVersion2, sourceEventCardDto.HardwareSourceTypeName);
 
                     // Имя источника-устройства 
                     xmlWriter.WriteElementString(
-                        "HardwareSourceName", sourceEventCardDto.HardwareSourceName);
+                        EventCardSchemas.HardwareSourceNameElementVersion2, sourceEventCardDto.HardwareSourceName);
 
                     // Номер источника - устройства 
                     xmlWriter.WriteElementString(
-                        "HardwareSourceNumber", sourceEventCardDto.HardwareSourceNumber);
+                        EventCardSchemas.HardwareSourceNumberElementVersion2, sourceEventCardDto.HardwareSourceNumber);
 
                     // Имя типа охранного объекта
                     xmlWriter.WriteElementString(
-                        "GuardObjectTypeName", sourceEventCardDto.GuardObjectTypeName);
+                        EventCardSchemas.GuardObjectTypeNameElementVersion2, sourceEventCardDto.GuardObjectTypeName);
 
                     // Имя охранного объекта
                     xmlWriter.WriteElementString(
-                        "GuardObjectName", sourceEventCardDto.GuardObjectName);
+                        EventCardSchemas.GuardObjectNameElementVersion2, sourceEventCardDto.GuardObjectName);
 
                     // Номер охранного объекта
                     xmlWriter.WriteElementString(
-                        "GuardObjectNumber", sourceEventCardDto.GuardObjectNumber);
+                        EventCardSchemas.GuardObjectNumberElementVersion2, sourceEventCardDto.GuardObjectNumber);
 
                     // Субъект события
                     xmlWriter.WriteElementString(
-                        "SubjectName", sourceEventCardDto.SubjectName);
+                        EventCardSchemas.SubjectNameElementVersion2, sourceEventCardDto.SubjectName);
 
                     // Комментарии к событию
                     xmlWriter.WriteElementString(
-                        "Comment", sourceEventCardDto.Comment);
+                        EventCardSchemas.CommentElementVersion2, sourceEventCardDto.Comment);
 
                     // Ассоциированный объект охранного объекта
                     xmlWriter.WriteElementString(
-                        "GuardObjectAssociatedObject",
+                        EventCardSchemas.GuardObjectAssociatedObjectElementVersion2,
                         sourceEventCardDto.GuardObjectAssociatedObject);
 
                     // Ассоциированный объект источника
                     xmlWriter.WriteElementString(
-                        "SourceObjectAssociatedObject",
+                        EventCardSchemas.SourceObjectAssociatedObjectElementVersion2,
                         sourceEventCardDto.SourceObjectAssociatedObject);
 
                     // Ассоциированный объект источника-устройства
                     xmlWriter.WriteElementString(
-                        "HardwareSourceObjectAssociatedObject",
+                        EventCardSchemas.HardwareSourceObjectAssociatedObjectElementVersion2,
                         sourceEventCardDto.HardwareSourceObjectAssociatedObject);
 
                     // Ассоциированный объект субъекта события
                     xmlWriter.WriteElementString(
-                        "WhoAssociatedObject",
+                        EventCardSchemas.WhoAssociatedObjectElementVersion2,
                         sourceEventCardDto.WhoAssociatedObject);
 
                     // Завершаем корневой элемент
