@@ -18,7 +18,6 @@ namespace Garnebex.Courier.Common.DomainsLayer.EventsDomain
             // that is not to be saved.
             haveToSave = CheckCameStages(stageBefore, stageAfter);
             EventStageChangeTime = DateTime.Now;
-            StageChangeType = EventStageChangeTypes.ToCame;
             // Only the target stage picks the change type: Viewed gives CameToSeen, Processed
             // gives SeenToQuit, and anything else keeps ToCame.
             switch(stageAfter) 
